@@ -26,7 +26,7 @@ public partial class GameUIController
     {
         var body = new FriendAddRecommendCommandBody();
         body.friendAccountHeroIds = nAccountHeroIdArr;
-        this.SendGenericCommand(body, ClientCommandName.FriendAddRecommend, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_FRIEND_ADD_RECOMMEND, true, false);
     }
 
     // 최근 캐릭터 친구목록 추가 응답
@@ -45,7 +45,7 @@ public partial class GameUIController
         var body = new FriendAddToNameCommandBody();
         body.name = sName;
         body.type = nType;
-        this.SendGenericCommand(body, ClientCommandName.FriendAddToName, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_FRIEND_ADD_TONAME, true, false);
     }
 
     // 친구목록 이름으로 추가 응답
@@ -64,7 +64,7 @@ public partial class GameUIController
     {
         var body = new FriendDeleteCommandBody();
         body.accountHeroId = nAccountHeroId;
-        this.SendGenericCommand(body, ClientCommandName.FriendDelete, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_FRIEND_DELETE, true, false);
     }
 
     // 친구삭제 응답
@@ -93,7 +93,7 @@ public partial class GameUIController
     {
         var body = new TradeBeginCommandBody();
         body.accountHeroId = nHeroId;
-        this.SendGenericCommand(body, ClientCommandName.TradeBegin, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_TRADE_BEGIN, true, false);
     }
 
     // 거래(거래시작) 응답
@@ -106,7 +106,7 @@ public partial class GameUIController
     public void SendTradeAccept()
     {
         var body = new TradeAcceptCommandBody();
-        this.SendGenericCommand(body, ClientCommandName.TradeAccept, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_TRADE_ACCEPT, true, false);
     }
 
 
@@ -120,7 +120,7 @@ public partial class GameUIController
     public void SendTradeReject()
     {
         var body = new TradeRejectCommandBody();
-        this.SendGenericCommand(body, ClientCommandName.TradeReject, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_TRADE_REJECT, true, false);
     }
 
     // 거래(거부) 응답
@@ -141,7 +141,7 @@ public partial class GameUIController
 
         var body = new TradeRegisterInventoryCommandBody();
         body.slotNo = nSlotNo;
-        this.SendGenericCommand(body, ClientCommandName.TradeRegisterInventory, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_TRADE_REGISTER_INVENTORY, true, false);
     }
 
     // 거래(거래아이템등록) 응답
@@ -198,7 +198,7 @@ public partial class GameUIController
     {
         var body = new TradeRegisterGoldCommandBody();
         body.gold = lGold;
-        this.SendGenericCommand(body, ClientCommandName.TradeRegisterGold, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_TRADE_REGISTER_GOLD, true, false);
     }
 
     // 거래(거래돈등록) 응답
@@ -216,7 +216,7 @@ public partial class GameUIController
         // The reply does not say which trade slot was removed, so the number is kept for
         // ResponseTradeDeleteInventory.
         m_nDealSlotNo = nSlotNo;
-        this.SendGenericCommand(body, ClientCommandName.TradeDeleteInventory, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_TRADE_DELETE_INVENTORY, true, false);
     }
 
     // 거래(거래아이삭제) 응답
@@ -248,7 +248,7 @@ public partial class GameUIController
     public void SendTradeCancel()
     {
         var body = new TradeCancelCommandBody();
-        this.SendGenericCommand(body, ClientCommandName.TradeCancel, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_TRADE_CANCEL, true, false);
     }
 
     // 거래(거래취소) 응답
@@ -279,7 +279,7 @@ public partial class GameUIController
     public void SendTradeLock()
     {
         var body = new TradeLockCommandBody();
-        this.SendGenericCommand(body, ClientCommandName.TradeLock, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_TRADE_LOCK, true, false);
     }
 
     // 거래(거래완료요청) 응답
@@ -292,7 +292,7 @@ public partial class GameUIController
     public void SendTradeConfirm()
     {
         var body = new TradeConfirmCommandBody();
-        this.SendGenericCommand(body, ClientCommandName.TradeConfirm, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_TRADE_CONFIRM, true, false);
     }
 
     // 거래(거래확인) 응답
@@ -305,7 +305,7 @@ public partial class GameUIController
     public void SendTradeConfirmCancel()
     {
         var body = new TradeConfirmCancelCommandBody();
-        this.SendGenericCommand(body, ClientCommandName.TradeConfirmCancel, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_TRADE_CONFIRM_CANCEL, true, false);
     }
 
     // 거래(거래확인취소) 응답
@@ -538,7 +538,7 @@ public partial class GameUIController
         m_nSelectedVip = nSelectedVip;
         body.vipLevel = nSelectedVip;
 
-        SendGenericCommand(body, ClientCommandName.AcquireVipLevelReward, true, false);
+        SendGenericCommand(body, ClientCommandName.ADVENTURER_VIP_LEVEL_REWARD_ACQUIRE, true, false);
     }
 
     // 2014.10.13 VIP 레벨 보상받기 처리
@@ -625,7 +625,7 @@ public partial class GameUIController
         body.nRowsPerPage = nRowsPerPage;
         body.nSearchGrade = nSearchGrade;
         body.sSearch = sSearchWord;
-        this.SendGenericCommand(body, ClientCommandName.SearchMarketProducts, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_MARKET_PRODUCT_S_EARCH, true, false);
     }
 
     // 상점(input 상품 리스트 검색하기) 응답
@@ -641,7 +641,7 @@ public partial class GameUIController
         // new Guid throws FormatException when productId is not a valid GUID string. The same
         // applies to the other product requests.
         body.productId = new Guid(productId);
-        this.SendGenericCommand(body, ClientCommandName.GearDetailMarketProduct, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_MARKET_GEAR_PRODUCT_DETAIL, true, false);
     }
 
     // 장비상품 상세 응답
@@ -657,7 +657,7 @@ public partial class GameUIController
     {
         var body = new PetDetailMarketProductCommandBody();
         body.productId = new Guid(productId);
-        this.SendGenericCommand(body, ClientCommandName.PetDetailMarketProduct, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_MARKET_PET_PRODUCT_DETAIL, true, false);
     }
 
     // 펫 상세 응답
@@ -672,7 +672,7 @@ public partial class GameUIController
     {
         var body = new BuyMarketProductCommandBody();
         body.productId = new Guid(productId);
-        this.SendGenericCommand(body, ClientCommandName.BuyMarketProduct, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_MARKET_PRODUCT_BUY, true, false);
     }
 
     /// <summary>
@@ -799,7 +799,7 @@ public partial class GameUIController
             body.accountHeroPetId = new Guid(Config.instance.SelectedPlayCharacter.PetInventorySlotList.Find(match => match.SlotNo == nInvenSlotNo).HeroPet.AccountHeroPetId);
         }
 
-        this.SendGenericCommand(body, ClientCommandName.AddMarketProduct, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_MARKET_PRODUCT_REGISTER, true, false);
     }
 
 

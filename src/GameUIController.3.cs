@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using ClientCommon;
 using ClientCommon.CommandBody;
 using ClientCommon.PacketData;
-using ClientCommon.ServerEventHandlerBody;
 using ClientCommon.ServerEventBody;
-using RTL;
-using RappelzHelper;
 using UnityEngine;
 
 
@@ -96,7 +93,7 @@ public partial class GameUIController
 	{
 		MarketProductsCommandBody marketProductsCommandBody = new MarketProductsCommandBody();
 		
-		SendGenericCommand(marketProductsCommandBody, ClientCommon.ClientCommandName.MarketProducts);
+		SendGenericCommand(marketProductsCommandBody, ClientCommon.ClientCommandName.ADVENTURER_MARKET_PRODUCT_LIST);
 	}
 	
 	/// <summary>
@@ -117,7 +114,7 @@ public partial class GameUIController
 		// anything is sent.
 		marketProductCommandBody.productId = new Guid(productId);
 
-		SendGenericCommand(marketProductCommandBody, ClientCommon.ClientCommandName.MarketProduct);		
+		SendGenericCommand(marketProductCommandBody, ClientCommon.ClientCommandName.ADVENTURER_MARKET_MY_PRODUCT_LIST);		
 	}
 	public void ResponseMarketProduct(MarketProductResponseBody marketProductResponseBody)
 	{
@@ -134,7 +131,7 @@ public partial class GameUIController
 		// FormatException before sending.
 		cancelMarketProductCommandBody.productId = new Guid (productId);
 
-		SendGenericCommand (cancelMarketProductCommandBody, ClientCommon.ClientCommandName.CancelMarketProduct);
+		SendGenericCommand (cancelMarketProductCommandBody, ClientCommon.ClientCommandName.ADVENTURER_MARKET_PRODUCT_CANCEL);
 	}
 
 	/// <summary>
@@ -231,7 +228,7 @@ public partial class GameUIController
 		ReceivedMarketProductCommandBody receivedMarketProductCommandBody = new ReceivedMarketProductCommandBody ();
 		receivedMarketProductCommandBody.productId = new Guid (productId);
 		
-		SendGenericCommand (receivedMarketProductCommandBody, ClientCommon.ClientCommandName.ReceivedMarketProduct);
+		SendGenericCommand (receivedMarketProductCommandBody, ClientCommon.ClientCommandName.ADVENTURER_MARKET_PRODUCT_RECEIVED);
 	}
 
 	/// <summary>
@@ -253,7 +250,7 @@ public partial class GameUIController
 	{
 		MarketProductLogsCommandBody marketProductLogsCommandBody = new MarketProductLogsCommandBody ();
 		
-		SendGenericCommand(marketProductLogsCommandBody, ClientCommon.ClientCommandName.MarketProductLogs);
+		SendGenericCommand(marketProductLogsCommandBody, ClientCommon.ClientCommandName.ADVENTURER_MARKET_PRODUCT_LOG_LIST);
 	}
 
 	/// <summary>
@@ -315,7 +312,7 @@ public partial class GameUIController
 		// The local rate is set before the send and is not rolled back if the server rejects it.
 		Config.instance.SelectedPlayCharacter.HpPotionAutoRate = req.hpPotionAutoRate = nPer;
 
-		SendGenericCommand (req, ClientCommon.ClientCommandName.PotionAutoRateBattleSetting);
+		SendGenericCommand (req, ClientCommon.ClientCommandName.ADVENTURER_PREF_POTION_AUTO_RATE_BATTLE_SETTING);
 	}
 	public void ResponsePotionAutoRateBattleSetting()
 	{
@@ -342,7 +339,7 @@ public partial class GameUIController
 		req.isLootMonsterEssense = list [8];
 		req.isLootEtc = list [9];
 
-		SendGenericCommand (req, ClientCommon.ClientCommandName.LootingBattleSetting);
+		SendGenericCommand (req, ClientCommon.ClientCommandName.ADVENTURER_PREF_LOOTING_BATTLE_SETTING);
 	}
 
 	/// <summary>
@@ -393,7 +390,7 @@ public partial class GameUIController
 		gmPrefSettingType = nType;
 		gmPrefSettingValue = bValue;
 
-		SendGenericCommand (req, ClientCommon.ClientCommandName.GamePreferencesSetting);
+		SendGenericCommand (req, ClientCommon.ClientCommandName.ADVENTURER_PREF_GAME_SETTING);
 	}
 	public void ResponseGamePreferencesSetting()
 	{
@@ -429,7 +426,7 @@ public partial class GameUIController
 		req.arenaRankingChangePushEnabled = list [2];
 		req.receiveMailPushEnabled = list [3];
 
-		SendGenericCommand (req, ClientCommon.ClientCommandName.AccountPreferencesSetting);
+		SendGenericCommand (req, ClientCommon.ClientCommandName.ADVENTURER_PREF_ACCOUNT_SETTING);
 	}
 	public void ResponseAccountPreferencesSetting()
 	{
@@ -450,7 +447,7 @@ public partial class GameUIController
 
 		MoneyBuffUseCommandBody req = new MoneyBuffUseCommandBody ();
 		req.buffId = nBuffId;
-		SendGenericCommand (req, ClientCommon.ClientCommandName.MoneyBuffUse);
+		SendGenericCommand (req, ClientCommon.ClientCommandName.ADVENTURER_MONEYBUFF_USE);
 	}
 	public void ResponseMoneyBuffUse (MoneyBuffUseResponseBody response)
 	{
@@ -615,7 +612,7 @@ public partial class GameUIController
 		dailyQuestRoundStarGradeUpgradeCommandBody.roundNo = Config.instance.SelectedPlayCharacter.DailyQuest.CurrentRound.No;
 		
 		SendGenericCommand(dailyQuestRoundStarGradeUpgradeCommandBody, 
-		                   ClientCommon.ClientCommandName.DailyQuestRoundStarGradeUpgrade);
+		                   ClientCommon.ClientCommandName.ADVENTURER_DAILY_QUEST_ROUND_START_GRADE_UPGRADE);
 	}
 
 	public void ResponseDailyQuestRoundStarGradeUpgrade (DailyQuestRoundStarGradeUpgradeResponseBody response)
@@ -636,7 +633,7 @@ public partial class GameUIController
 		dailyQuestRoundCompleteCommandBody.roundNo = Config.instance.SelectedPlayCharacter.DailyQuest.CurrentRound.No;
 
 		SendGenericCommand(dailyQuestRoundCompleteCommandBody, 
-		                   ClientCommon.ClientCommandName.DailyQuestRoundComplete);     
+		                   ClientCommon.ClientCommandName.ADVENTURER_DAILY_QUEST_ROUND_COMPLETE);     
 		              
 	}
 	
@@ -709,7 +706,7 @@ public partial class GameUIController
 		dailyQuestRoundPayCompleteCommandBody.roundNo = Config.instance.SelectedPlayCharacter.DailyQuest.CurrentRound.No;
 		
 		SendGenericCommand(dailyQuestRoundPayCompleteCommandBody, 
-		                   ClientCommon.ClientCommandName.DailyQuestRoundPayComplete);
+		                   ClientCommon.ClientCommandName.ADVENTURER_DAILY_QUEST_ROUND_PAY_COMPLETE);
 	}
 	
 	public void ResponseDailyQuestRoundPayComplete (DailyQuestRoundPayCompleteResponseBody response)
@@ -781,7 +778,7 @@ public partial class GameUIController
 		dailyQuestTotalCompleteCommandBody.date = Config.instance.SelectedPlayCharacter.Date;
 		
 		SendGenericCommand(dailyQuestTotalCompleteCommandBody, 
-		                   ClientCommon.ClientCommandName.DailyQuestTotalComplete);
+		                   ClientCommon.ClientCommandName.ADVENTURER_DAILY_QUEST_TOTAL_COMPLETE);
 	}
 		
 	
@@ -844,7 +841,7 @@ public partial class GameUIController
 		suppressionQuestRoundCompleteCommandBody.roundNo = Config.instance.SelectedPlayCharacter.SuppressionQuest.CurrentRound.No;
 		
 		SendGenericCommand(suppressionQuestRoundCompleteCommandBody, 
-		                   ClientCommon.ClientCommandName.SuppressionQuestRoundComplete);
+		                   ClientCommon.ClientCommandName.ADVENTURER_SUPPRESION_QUEST_ROUND_COMPLETE);
 	}
 
 	
@@ -883,7 +880,7 @@ public partial class GameUIController
 	{
 		BattlePowerRankingsCommandBody battlePowerRankingsCommandBody = new BattlePowerRankingsCommandBody ();
 		
-		SendGenericCommand(battlePowerRankingsCommandBody, ClientCommon.ClientCommandName.BattlePowerRankings);
+		SendGenericCommand(battlePowerRankingsCommandBody, ClientCommon.ClientCommandName.ADVENTURER_ACHIEVE_RANKING_BATTLE_POWER_RANKINGS);
 	}
 	
 	public void ResponseBattlePowerRankings(BattlePowerRankingsResponseBody response)

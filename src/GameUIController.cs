@@ -1,12 +1,6 @@
 using UnityEngine;
 using ClientCommon;
 using ClientCommon.CommandBody;
-using ClientCommon.EventBody;
-using ClientCommon.CommandBody.RequestInfo;
-using ClientCommon.CommandBody.StartCondition;
-using ClientCommon.CommandBody.RequestResult;
-using RappelzEnumerations;
-using RappelzInfo;
 
 public partial class GameUIController
 {

@@ -3,9 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System;
 using ClientCommon;
-using Bravitra.Common.SecureTimer;
-using SbEngine;
-using DG.Tweening;
 
 using LitJson;
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using ClientCommon;
 using UnityEngine;
 
 
@@ -34,10 +35,10 @@ public partial class IntroController : ViewController
     {
         // Handlers are keyed by sub-operation code; Dictionary-style Add throws on a duplicate
         // key, so each code may be registered only once per controller.
-        OperationHandlers.Add((short)USubOpSynchro.Login1, new LoginHandler(this));
-        OperationHandlers.Add((short)USubOpSynchro.Login2, new ChangeHeroHandler(this));
-        OperationHandlers.Add((short)USubOpSynchro.WorldChatAll, new MyAccountHeroInfoHandler(this));
-        AddEventSubCodeHandler((byte)USubOpAsynchronous.Duplicated, new LoginDuplicatedEventHandler(this));
+        OperationHandlers.Add((short)ClientCommandName.LOGIN, new LoginHandler(this));
+        OperationHandlers.Add((short)ClientCommandName.CHANGE_HERO, new ChangeHeroHandler(this));
+        OperationHandlers.Add((short)ClientCommandName.MY_ACCOUNT_HERO_INFO, new MyAccountHeroInfoHandler(this));
+        AddEventSubCodeHandler((byte)EventSubCode.ADVENTURER_EVENT_USER_LOGIN_DUPLICATED, new LoginDuplicatedEventHandler(this));
 
         _view = (Intro)controlledView;
         NoticeList = new List<string>();

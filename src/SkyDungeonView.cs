@@ -1,6 +1,5 @@
 using System.Collections;
 using ClientCommon.PacketData;
-using Core;
 using UnityEngine;
 
 public class SkyDungeonView : PartyDungeon

@@ -1,0 +1,52 @@
+using ClientCommon.PacketData;
+
+namespace ClientCommon.ServerEventBody
+{
+    public class SEBTradeBeginEventBody : Body
+    {
+        public string name;
+    }
+
+    public class SEBTradeRegisterInventoryEventBody : Body
+    {
+        public int type;
+        public PDAccountHeroGear accountHeroGear;
+        public int tradeSlotNo;
+        public int itemId;
+        public int count;
+    }
+
+    public class SEBTradeRegisterGoldEventBody : Body
+    {
+        public long gold;
+    }
+
+    public class SEBTradeDeleteInventoryEventBody : Body
+    {
+        public int tradeSlotNo;
+    }
+
+    public class SEBTradeCancelEventBody : Body
+    {
+        public long gold;
+    }
+
+    public class SEBTradeCompleteEventBody : Body
+    {
+        public long gold;
+        public PDAccountHeroGear[] gears;
+        public PDInventorySlot[] changeInventorySlots;
+    }
+
+    public class SEBDailyActiveEntryEventBody : Body
+    {
+        public int entryId;
+    }
+
+    public class SEBAchieveAccomplishedEventBody : Body
+    {
+        public int ownDia;
+        public int achievePoint;
+        public PDAccountHeroAchieveEntry[] entries;
+    }
+}
