@@ -379,4 +379,17 @@ namespace ClientCommon.CommandBody
     public class TeleportOtherCommandBody : Body
     {
     }
+
+    public class InitStatResponseBody : Body
+    {
+        public PDAccountHero accountHero;
+    }
+
+    /// <summary>The reply to HeroLogin: the town's continent, the heroes there (the player among them) and its monsters.</summary>
+    public class HeroLoginResponseBody : Body
+    {
+        public int continentId;
+        public PDHero[] heroes;
+        public PDMonsterInstance[] monsters;
+    }
 }

@@ -46,8 +46,9 @@ namespace ClientCommon.PacketData
         public PDSuppressionQuestRound currentRound;
     }
 
-    public class PDSkyDungeonMonsterInstance
+    public class PDSkyDungeonMonsterInstance : PDMonsterInstance
     {
+        public bool isBoss;
     }
 
     public class PDAccountHeroPet
@@ -96,14 +97,12 @@ namespace ClientCommon.PacketData
     {
         public int accountHeroId;
         public string name;
-        public int level;
     }
 
     public class PDAccountHeroGear
     {
         public Guid accountHeroGearId;
         public int gearId;
-        public int enchantLevel;
     }
 
     public class PDAccountHeroGearEx : PDAccountHeroGear
@@ -118,6 +117,7 @@ namespace ClientCommon.PacketData
     {
         public int level;
         public long exp;
+        public int statPoint;
     }
 
     public class PDAccountHeroAchieveEntry
@@ -129,5 +129,20 @@ namespace ClientCommon.PacketData
     public class PDMarketProduct
     {
         public Guid productId;
+    }
+
+    public class PDMonsterInstance
+    {
+        public long instanceId;
+        public int monsterId;
+        public PDVector3 position;
+    }
+
+    public class PDHero
+    {
+        public int accountHeroId;
+        public string name;
+        public PDVector3 position;
+        public float rotationY;
     }
 }

@@ -1,3 +1,4 @@
+using System;
 using ClientCommon.PacketData;
 
 namespace ClientCommon.ServerEventBody
@@ -48,5 +49,40 @@ namespace ClientCommon.ServerEventBody
         public int ownDia;
         public int achievePoint;
         public PDAccountHeroAchieveEntry[] entries;
+    }
+
+    public class SEBHeroEnterEventBody : Body
+    {
+        public PDHero hero;
+    }
+
+    public class SEBHeroExitEventBody : Body
+    {
+        public int accountHeroId;
+    }
+
+    /// <summary>A hero's new place: sent for a move and for a teleport within the continent.</summary>
+    public class SEBHeroMoveEventBody : Body
+    {
+        public int accountHeroId;
+        public PDVector3 position;
+        public float rotationY;
+    }
+
+    public class SEBMonsterInterestAreaEnterEventBody : Body
+    {
+        public PDMonsterInstance[] monsters;
+    }
+
+    public class SEBMonsterInterestAreaExitEventBody : Body
+    {
+        public long[] instanceIds;
+    }
+
+    public class SEBDailyContentAddEventBody : Body
+    {
+        public DateTime date;
+        public PDAccountHeroDailyQuest dailyQuest;
+        public PDAccountHeroSuppressionQuest suppressionQuest;
     }
 }

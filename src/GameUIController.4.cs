@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using ClientCommon;
+using ClientCommon.CommandBody;
+using ClientCommon.PacketData;
+using UnityEngine;
+
+// The game UI controller's state and the calls the views make on it.
+public partial class GameUIController : MonoBehaviour
+{
+    GameUI _view;
+
+    // Trade: the slot being offered and the offered slots, by trade slot number.
+    int m_nTmpSlotNo;
+    int m_nTmpCnt;
+    int m_nDealSlotNo;
+    List<InventorySlot> m_DealSlot = new List<InventorySlot>();
+    Dictionary<int, int> m_DealSlotNoDic = new Dictionary<int, int>();
+
+    /// <summary>Item slots whose item asks to be used when acquired.</summary>
+    public List<InventorySlot> MarbleInventorySlotList = new List<InventorySlot>();
+
+    // What a request sent, for its reply, which does not repeat it.
+    int m_nSelectedVip;
+    List<bool> m_lootList;
+    int gmPrefSettingType;
+    bool gmPrefSettingValue;
+    List<bool> m_acntList;
+    int m_nBuffId;
+    TeleportSameCommandBody teleportSameCommandBody;
+    TeleportOtherCommandBody teleportOtherCommandBody;
+
+    public bool IsMovable { get; set; }
+
+    void Awake()
+    {
+        _view = FindObjectOfType<GameUI>();
+        IsMovable = true;
+    }
+
+    public void SendGenericCommand(Body body, ClientCommandName name, bool bReliable = false, bool bEncrypt = false)
+    {
+        InGameController.Inst.SendGenericCommand(body, name, bReliable, bEncrypt);
+    }
+
+    public HeroGear MakeHeroGear(PDAccountHeroGear gear)
+    {
+        return new HeroGear { AccountHeroGearId = gear.accountHeroGearId.ToString(), GearId = gear.gearId };
+    }
+
+    /// <summary>Marbles, gold bars and experience tickets ask to be used as soon as they are acquired.</summary>
+    public bool IsItemUsePopup(ItemType type)
+    {
+        return type == ItemType.Marble || type == ItemType.GoldBar || type == ItemType.ExpTicket;
+    }
+
+    public void UpdateAccountHero(PDAccountHero accountHero)
+    {
+        PlayCharacter character = Config.instance.SelectedPlayCharacter;
+        character.Level = accountHero.level;
+        character.Exp = accountHero.exp;
+        character.StatPoint = accountHero.statPoint;
+    }
+
+    public void InitializeMinimap()
+    {
+        _view.InitializeMinimap();
+    }
+}
