@@ -17,6 +17,8 @@ public class Config
         public List<AchieveMaster> Achieves;
         public List<DailyActiveEntry> DailyActiveEntries;
         public List<Continent> Continents;
+        public List<SkyDungeon> SkyDungeons;
+        public List<Monster> Monsters;
     }
 
     static Config s_instance;
@@ -40,6 +42,8 @@ public class Config
     public List<AchieveMaster> AchieveMasterList { get; private set; }
     public List<DailyActiveEntry> DailyActiveEntryList { get; private set; }
     public List<Continent> ContinentList { get; private set; }
+    public List<SkyDungeon> SkyDungeonList { get; private set; }
+    public List<Monster> MonsterList { get; private set; }
 
     // Session
     public PlayCharacter SelectedPlayCharacter { get; set; }
@@ -56,6 +60,8 @@ public class Config
         AchieveMasterList = data.Achieves;
         DailyActiveEntryList = data.DailyActiveEntries;
         ContinentList = data.Continents;
+        SkyDungeonList = data.SkyDungeons;
+        MonsterList = data.Monsters;
     }
 
     /// <summary>Starts a new session: the next use of Config.instance reads the files again.</summary>

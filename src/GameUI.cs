@@ -86,4 +86,7 @@ public class GameUI : MonoBehaviour
     public void UpdateBattlePowerRankings(BattlePowerRankingsResponseBody response) { Show("Battle power rankings"); }
 
     public void InitializeMinimap() { Show("Minimap ready"); }
+    public void ShowPanel(string panel, bool bShow) { Show(panel + (bShow ? " shown" : " hidden")); }
+    public void ShowMovable(bool bMovable) { Show(bMovable ? "Movement unlocked" : "Movement locked"); }
+    public void DisplayDungeonBossAppears(string dungeonName, string bossName, Vector3 position) { Show(dungeonName + ": " + bossName + " appears at " + position); }
 }

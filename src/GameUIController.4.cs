@@ -29,12 +29,21 @@ public partial class GameUIController : MonoBehaviour
     TeleportSameCommandBody teleportSameCommandBody;
     TeleportOtherCommandBody teleportOtherCommandBody;
 
-    public bool IsMovable { get; set; }
+    bool m_bMovable = true;
+
+    public bool IsMovable
+    {
+        get { return m_bMovable; }
+        set
+        {
+            m_bMovable = value;
+            _view.ShowMovable(value);
+        }
+    }
 
     void Awake()
     {
         _view = FindObjectOfType<GameUI>();
-        IsMovable = true;
     }
 
     public void SendGenericCommand(Body body, ClientCommandName name, bool bReliable = false, bool bEncrypt = false)
@@ -64,5 +73,21 @@ public partial class GameUIController : MonoBehaviour
     public void InitializeMinimap()
     {
         _view.InitializeMinimap();
+    }
+
+    public void ShowRightBottomBattleMenu(bool bShow) { _view.ShowPanel("Battle menu", bShow); }
+    public void ShowQuestInfo(bool bShow) { _view.ShowPanel("Quest info", bShow); }
+    public void ShowAutoPlayerButton(bool bShow) { _view.ShowPanel("Auto play button", bShow); }
+    public void ShowRightTopMenu(bool bShow) { _view.ShowPanel("Right top menu", bShow); }
+    public void ShowLeftTopMenu(bool bShow) { _view.ShowPanel("Left top menu", bShow); }
+
+    public void OpenDungeonPanel(PlayerLocation location)
+    {
+        _view.ShowPanel(location + " panel", true);
+    }
+
+    public void DisplayDungeonBossAppears(Transform boss, CameraControl cameraControl, string dungeonName, string bossName, bool bAuto)
+    {
+        _view.DisplayDungeonBossAppears(dungeonName, bossName, boss.position);
     }
 }

@@ -260,6 +260,29 @@ public class DailyContentAddEventHandler : EventSubCodeHandler<GameUIController,
     public DailyContentAddEventHandler(GameUIController controller) : base(controller) { }
     protected override void OnEvent(SEBDailyContentAddEventBody body) { _controller.EventDailyContentAdd(body.date, body.dailyQuest, body.suppressionQuest); }
 }
+public class SkyDungeonEnterHandler : OperationHandler<GameUIController, SkyDungeonEnterResponseBody>
+{
+    public SkyDungeonEnterHandler(GameUIController controller) : base(controller) { }
+
+    protected override void OnResponse(SkyDungeonEnterResponseBody body)
+    {
+        Config.instance.SelectedPlayCharacter.InDungeonInfo.DungeonId = body.skyDungeonId;
+        UnityEngine.Application.LoadLevel("SkyDungeon");
+    }
+}
+public class SkyDungeonStartEventHandler : EventSubCodeHandler<GameUIController, SEBSkyDungeonStartEventBody>
+{
+    public SkyDungeonStartEventHandler(GameUIController controller) : base(controller) { }
+
+    // The place fills at once; the boss waits for the view's coroutine.
+    protected override void OnEvent(SEBSkyDungeonStartEventBody body)
+    {
+        InGameController controller = InGameController.Inst;
+        controller.EnterPlace(PlayerLocation.SkyDungeon, Config.instance.SelectedPlayCharacter.ContinentId, body.heroes, body.monsters);
+        SkyDungeonView view = (SkyDungeonView)controller.ControlledView;
+        view.StartCoroutine(view.DungeonBossWaitSec(body.monsters, controller.FindPlayer().playerControl.m_bAutoAttack));
+    }
+}
 
 // Replies and events the game UI has no work for yet.
 public class SetStatAutoDistributionHandler : OperationHandler<GameUIController, Body> { public SetStatAutoDistributionHandler(GameUIController controller) : base(controller) { } }
@@ -347,7 +370,6 @@ public class SecretChamberEnterHandler : OperationHandler<GameUIController, Body
 public class SecretChamberExitHandler : OperationHandler<GameUIController, Body> { public SecretChamberExitHandler(GameUIController controller) : base(controller) { } }
 public class SecretChamberListHandler : OperationHandler<GameUIController, Body> { public SecretChamberListHandler(GameUIController controller) : base(controller) { } }
 public class SkyDungeonListHandler : OperationHandler<GameUIController, Body> { public SkyDungeonListHandler(GameUIController controller) : base(controller) { } }
-public class SkyDungeonEnterHandler : OperationHandler<GameUIController, Body> { public SkyDungeonEnterHandler(GameUIController controller) : base(controller) { } }
 public class SkyDungeonCreateHandler : OperationHandler<GameUIController, Body> { public SkyDungeonCreateHandler(GameUIController controller) : base(controller) { } }
 public class SkyDungeonExitHandler : OperationHandler<GameUIController, Body> { public SkyDungeonExitHandler(GameUIController controller) : base(controller) { } }
 public class PartyDungeonMemberChangeReadyHandler : OperationHandler<GameUIController, Body> { public PartyDungeonMemberChangeReadyHandler(GameUIController controller) : base(controller) { } }
@@ -593,7 +615,6 @@ public class LuckyBagAcquiredEventHandler : EventSubCodeHandler<GameUIController
 public class DungeonKingEventClearCountChangedEventHandler : EventSubCodeHandler<GameUIController, Body> { public DungeonKingEventClearCountChangedEventHandler(GameUIController controller) : base(controller) { } }
 public class UserLoginDuplicatedEventHandler : EventSubCodeHandler<GameUIController, Body> { public UserLoginDuplicatedEventHandler(GameUIController controller) : base(controller) { } }
 public class PartyDungeonAdvertisementEventHandler : EventSubCodeHandler<GameUIController, Body> { public PartyDungeonAdvertisementEventHandler(GameUIController controller) : base(controller) { } }
-public class SkyDungeonStartEventHandler : EventSubCodeHandler<GameUIController, Body> { public SkyDungeonStartEventHandler(GameUIController controller) : base(controller) { } }
 public class EssenceExchangeInitEventHandler : EventSubCodeHandler<GameUIController, Body> { public EssenceExchangeInitEventHandler(GameUIController controller) : base(controller) { } }
 public class MountFPAutoRecoveryEventHandler : EventSubCodeHandler<GameUIController, Body> { public MountFPAutoRecoveryEventHandler(GameUIController controller) : base(controller) { } }
 public class GuildDisbandStartEventHandler : EventSubCodeHandler<GameUIController, Body> { public GuildDisbandStartEventHandler(GameUIController controller) : base(controller) { } }

@@ -12,7 +12,11 @@ public class InGame : View
     static readonly float[] s_cullDistances = { 10f, 20f, 30f };
 
     protected GameUIController _gameUI;
-    public CameraControl cameraControl;
+
+    public CameraControl cameraControl
+    {
+        get { return GetComponent<CameraControl>() ?? gameObject.AddComponent<CameraControl>(); }
+    }
 
     public GameUIController gameUI
     {
@@ -25,7 +29,6 @@ public class InGame : View
 
     public override void Awake()
     {
-        cameraControl = gameObject.AddComponent<CameraControl>();
         InGameController controller = new InGameController(this);
         Controller = controller;
         gameUI.RegisterHandlers(controller);

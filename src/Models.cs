@@ -225,12 +225,24 @@ public class SuppressionQuest
     }
 }
 
+public class Monster
+{
+    public int MonsterId { get; set; }
+    public string Name { get; set; }
+}
+
+public class SkyDungeon
+{
+    public int SkyDungeonId { get; set; }
+    public string Name { get; set; }
+}
+
 public class ContinentMonster
 {
     public int MonsterId { get; set; }
 }
 
-/// <summary>A continent of the game data with its height map: Heights holds Width x Height samples, row by row.</summary>
+/// <summary>A continent of the game data with its height map; Heights are its height samples.</summary>
 public class Continent
 {
     public int ContinentId { get; set; }

@@ -13,6 +13,7 @@ public enum PlayerLocation
 public class InDungeonInfo
 {
     public PlayerLocation Location { get; set; }
+    public int DungeonId { get; set; }
 }
 
 /// <summary>The hero the player plays, Config.instance.SelectedPlayCharacter.</summary>

@@ -40,6 +40,12 @@ public class GameScene : IDisposable
             new GameObject("GameUIController").AddComponent<GameUIController>();
             new GameObject("InGame").AddComponent<InGame>();
         });
+        EngineLoop.RegisterScene("SkyDungeon", () =>
+        {
+            new GameObject("GameUI").AddComponent<GameUI>();
+            new GameObject("GameUIController").AddComponent<GameUIController>();
+            new GameObject("SkyDungeonView").AddComponent<SkyDungeonView>();
+        });
         Console.SetOut(Output);
         Application.LoadLevel(scene);
         EngineLoop.RunFrame();

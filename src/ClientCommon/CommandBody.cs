@@ -392,4 +392,9 @@ namespace ClientCommon.CommandBody
         public PDHero[] heroes;
         public PDMonsterInstance[] monsters;
     }
+
+    public class SkyDungeonEnterResponseBody : Body
+    {
+        public int skyDungeonId;
+    }
 }

@@ -85,4 +85,11 @@ namespace ClientCommon.ServerEventBody
         public PDAccountHeroDailyQuest dailyQuest;
         public PDAccountHeroSuppressionQuest suppressionQuest;
     }
+
+    /// <summary>The sky dungeon's place when it starts: its heroes (the player among them) and its monsters, the boss among them.</summary>
+    public class SEBSkyDungeonStartEventBody : Body
+    {
+        public PDHero[] heroes;
+        public PDSkyDungeonMonsterInstance[] monsters;
+    }
 }
