@@ -64,10 +64,7 @@ public partial class GameUIController : MonoBehaviour
 
     public void UpdateAccountHero(PDAccountHero accountHero)
     {
-        PlayCharacter character = Config.instance.SelectedPlayCharacter;
-        character.Level = accountHero.level;
-        character.Exp = accountHero.exp;
-        character.StatPoint = accountHero.statPoint;
+        Config.instance.SelectedPlayCharacter.Update(accountHero);
     }
 
     public void InitializeMinimap()

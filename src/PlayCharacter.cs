@@ -77,6 +77,14 @@ public class PlayCharacter
         PetInventorySlotList = new List<PetInventorySlot>();
     }
 
+    /// <summary>Takes the level, experience and stat points of the server's hero.</summary>
+    public void Update(PDAccountHero accountHero)
+    {
+        Level = accountHero.level;
+        Exp = accountHero.exp;
+        StatPoint = accountHero.statPoint;
+    }
+
     public void SetDia(int dia)
     {
         Dia = dia;

@@ -397,4 +397,35 @@ namespace ClientCommon.CommandBody
     {
         public int skyDungeonId;
     }
+
+    public class LoginCommandBody : Body
+    {
+        public string accessToken;
+        public int virtualGameServerId;
+    }
+
+    /// <summary>The account's heroes on the game server.</summary>
+    public class LoginResponseBody : Body
+    {
+        public PDHero[] heroes;
+    }
+
+    public class ChangeHeroCommandBody : Body
+    {
+        public int accountHeroId;
+    }
+
+    /// <summary>The chosen hero, the continent it is on and the day its daily contents belong to.</summary>
+    public class ChangeHeroResponseBody : Body
+    {
+        public PDHero hero;
+        public int continentId;
+        public DateTime date;
+        public PDAccountHero accountHero;
+    }
+
+    public class MyAccountHeroInfoResponseBody : Body
+    {
+        public PDAccountHero accountHero;
+    }
 }

@@ -368,14 +368,19 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Runs frames until the condition holds or the frame count runs out; true if it held.</summary>
+        /// <summary>
+        /// Runs frames until the condition holds or the frame count runs out; true if it held. Frames that
+        /// wait on a request are not counted, for ten seconds at most.
+        /// </summary>
         public static bool RunUntil(Func<bool> condition, int maxFrames = 300)
         {
-            for (int i = 0; i < maxFrames && !Application.isQuitting; i++)
+            DateTime deadline = DateTime.UtcNow.AddSeconds(10);
+            for (int frames = 0; frames < maxFrames && !Application.isQuitting && DateTime.UtcNow < deadline;)
             {
                 if (condition()) return true;
                 RunFrame();
                 if (PendingWork()) System.Threading.Thread.Sleep(1);
+                else frames++;
             }
             return condition();
         }
