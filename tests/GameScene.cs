@@ -34,18 +34,7 @@ public class GameScene : IDisposable
             heroes = new[] { Hero(7, "Me", 0, 0), Hero(8, "Ann", 10, 10), Hero(9, "Bob", 100, 0) },
             monsters = new[] { Monster(501, 5, 5), Monster(502, 200, 0) },
         });
-        EngineLoop.RegisterScene("Game", () =>
-        {
-            new GameObject("GameUI").AddComponent<GameUI>();
-            new GameObject("GameUIController").AddComponent<GameUIController>();
-            new GameObject("InGame").AddComponent<InGame>();
-        });
-        EngineLoop.RegisterScene("SkyDungeon", () =>
-        {
-            new GameObject("GameUI").AddComponent<GameUI>();
-            new GameObject("GameUIController").AddComponent<GameUIController>();
-            new GameObject("SkyDungeonView").AddComponent<SkyDungeonView>();
-        });
+        Scenes.Register();
         Console.SetOut(Output);
         Application.LoadLevel(scene);
         EngineLoop.RunFrame();

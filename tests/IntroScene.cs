@@ -37,8 +37,7 @@ public class IntroScene : IDisposable
         if (prepare != null) prepare(Accounts);
         Server = GameServer.Start();
 
-        EngineLoop.RegisterScene("Intro", () => new GameObject("Intro").AddComponent<Intro>());
-        EngineLoop.RegisterScene("Game", () => new GameObject("GameUI").AddComponent<GameUI>());
+        Scenes.Register();
         Console.SetOut(Output);
         if (load) Load();
     }
