@@ -43,8 +43,8 @@ public partial class InGameController
 
         HeroDataManager.Clear();
         MonsterDataManager.Clear();
-        foreach (PDHero hero in heroes) HeroDataManager[hero.accountHeroId] = new AccountHero(hero);
-        foreach (PDMonsterInstance monster in monsters) MonsterDataManager[monster.instanceId] = new Mob(monster);
+        foreach (PDHero hero in heroes) AddHero(hero);
+        AddMonsters(monsters);
 
         AccountHero player = HeroDataManager[PlayerId];
         _view.CreateHero(player);
