@@ -45,7 +45,9 @@ namespace UnityEngine
 
     public static class Time
     {
-        public static float time { get; internal set; }
+        // Kept in double, so a long run's sum of frame steps does not drift.
+        internal static double Now;
+        public static float time { get { return (float)Now; } }
         public static float deltaTime { get; internal set; }
     }
 
@@ -143,8 +145,8 @@ namespace UnityEngine
 
     public class WaitForSeconds
     {
-        internal readonly float Until;
-        public WaitForSeconds(float seconds) { Until = Time.time + seconds; }
+        internal readonly double Until;
+        public WaitForSeconds(float seconds) { Until = Time.Now + seconds; }
     }
 
     public class AsyncOperation
@@ -326,14 +328,14 @@ namespace UnityEngine
             PendingLevel = null;
             Application.isQuitting = false;
             Application.loadedLevelName = null;
-            Time.time = 0;
+            Time.Now = 0;
             Time.deltaTime = 0;
         }
 
         public static void RunFrame(float step = FrameStep)
         {
             Time.deltaTime = step;
-            Time.time += step;
+            Time.Now += step;
 
             if (PendingLevel != null)
             {
@@ -399,7 +401,8 @@ namespace UnityEngine
         static bool IsReady(object waiting)
         {
             WaitForSeconds seconds = waiting as WaitForSeconds;
-            if (seconds != null) return Time.time >= seconds.Until;
+            // Within rounding: sixty steps of 1/30 s make two seconds.
+            if (seconds != null) return Time.Now >= seconds.Until - 1e-6;
             WWW www = waiting as WWW;
             if (www != null) return www.isDone;
             return true;

@@ -30,6 +30,7 @@ namespace Servers
         readonly string _usersFile;
         readonly JsonData _data;
         readonly List<AccountUser> _users;
+        volatile bool _closed;
 
         public string LatestClientVersion { get; set; }
 
@@ -59,6 +60,7 @@ namespace Servers
 
         public void Dispose()
         {
+            _closed = true;
             _listener.Close();
         }
 
@@ -67,16 +69,15 @@ namespace Servers
         {
             while (true)
             {
-                HttpListenerContext context;
                 try
                 {
-                    context = _listener.GetContext();
+                    Handle(_listener.GetContext());
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
-                    return; // closed
+                    if (_closed) return; // closed, perhaps while a request was answered
+                    Console.WriteLine("[AccountServer] " + e.Message);
                 }
-                Handle(context);
             }
         }
 
