@@ -83,7 +83,10 @@ public class GameUI : MonoBehaviour
     public void UpdateDailyQuestRoundPayComplete() { Show("Daily quest round completed with diamonds"); }
     public void UpdateDailyQuestTotalComplete() { Show("Daily quest complete"); }
     public void UpdateSuppressionQuestRoundComplete() { Show("Suppression quest round complete"); }
-    public void UpdateBattlePowerRankings(BattlePowerRankingsResponseBody response) { Show("Battle power rankings"); }
+    public void UpdateBattlePowerRankings(BattlePowerRankingsResponseBody response)
+    {
+        foreach (PDBattlePowerRanking ranking in response.rankings) Show("Battle power ranking " + ranking.ranking + ": " + ranking.name + " (" + ranking.battlePower + ")");
+    }
 
     public void InitializeMinimap() { Show("Minimap ready"); }
     public void ShowPanel(string panel, bool bShow) { Show(panel + (bShow ? " shown" : " hidden")); }

@@ -156,8 +156,10 @@ public class GameUITests
     {
         using (GameScene game = new GameScene())
         {
-            game.Reply(ClientCommandName.ADVENTURER_ACHIEVE_RANKING_BATTLE_POWER_RANKINGS, new BattlePowerRankingsResponseBody(), () => game.UI.SendBattlePowerRankings());
-            Assert.Contains("Battle power rankings", game.Output.ToString());
+            PDBattlePowerRanking[] rankings = { new PDBattlePowerRanking { ranking = 1, name = "Ann", battlePower = 9100 }, new PDBattlePowerRanking { ranking = 2, name = "Bob", battlePower = 8700 } };
+            game.Reply(ClientCommandName.ADVENTURER_ACHIEVE_RANKING_BATTLE_POWER_RANKINGS, new BattlePowerRankingsResponseBody { rankings = rankings }, () => game.UI.SendBattlePowerRankings());
+            Assert.Contains("Battle power ranking 1: Ann (9100)", game.Output.ToString());
+            Assert.Contains("Battle power ranking 2: Bob (8700)", game.Output.ToString());
         }
     }
 }

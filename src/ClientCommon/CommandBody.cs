@@ -370,6 +370,7 @@ namespace ClientCommon.CommandBody
 
     public class BattlePowerRankingsResponseBody : Body
     {
+        public PDBattlePowerRanking[] rankings;
     }
 
     public class InitStatCommandBody : Body

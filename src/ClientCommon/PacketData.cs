@@ -126,6 +126,13 @@ namespace ClientCommon.PacketData
         public int entryNo;
     }
 
+    public class PDBattlePowerRanking
+    {
+        public int ranking;
+        public string name;
+        public long battlePower;
+    }
+
     public class PDMarketProduct
     {
         public Guid productId;
