@@ -20,6 +20,17 @@ public class TeleportOtherHandler : OperationHandler<InGameController, TeleportO
     protected override void OnResponse(TeleportOtherResponseBody body) { ((InGame)_controller.ControlledView).gameUI.ResponseTeleportOther(body); }
     protected override void OnError(short returnCode) { ((InGame)_controller.ControlledView).gameUI.ClearTeleportOtherCommand(); }
 }
+public class LogOutHandler : OperationHandler<InGameController, Body>
+{
+    public LogOutHandler(InGameController controller) : base(controller) { }
+
+    // The intro logs in again with the saved credential and takes its logout branch to the lobby.
+    protected override void OnResponse(Body body)
+    {
+        Config.instance.isTransform_Logout = true;
+        UnityEngine.Application.LoadLevel("Intro");
+    }
+}
 public class HeroEnterEventHandler : EventSubCodeHandler<InGameController, SEBHeroEnterEventBody>
 {
     public HeroEnterEventHandler(InGameController controller) : base(controller) { }
@@ -56,7 +67,6 @@ public class CounterAttackTraceTargetSettingHandler : OperationHandler<InGameCon
 public class HeroInstantRevivalHandler : OperationHandler<InGameController, Body> { public HeroInstantRevivalHandler(InGameController controller) : base(controller) { } }
 public class DiaInstantRevivalHandler : OperationHandler<InGameController, Body> { public DiaInstantRevivalHandler(InGameController controller) : base(controller) { } }
 public class RevivalStoneInstantRevivalHandler : OperationHandler<InGameController, Body> { public RevivalStoneInstantRevivalHandler(InGameController controller) : base(controller) { } }
-public class LogOutHandler : OperationHandler<InGameController, Body> { public LogOutHandler(InGameController controller) : base(controller) { } }
 public class EnterPrevPlaceHandler : OperationHandler<InGameController, Body> { public EnterPrevPlaceHandler(InGameController controller) : base(controller) { } }
 public class RidePetHandler : OperationHandler<InGameController, Body> { public RidePetHandler(InGameController controller) : base(controller) { } }
 public class UnRidePetHandler : OperationHandler<InGameController, Body> { public UnRidePetHandler(InGameController controller) : base(controller) { } }

@@ -199,12 +199,17 @@ public class IntroTests
             intro.Controller.GuestLoginButton_OnClicked();
             Assert.True(intro.Shows("Lobby opened on"));
 
+            // The logout command answered in the Game scene brings the intro back, logged in with the saved guest.
+            Config.instance.SelectedPlayCharacter = new PlayCharacter { CharacterAccountId = 7, ContinentId = 1 };
+            intro.Server.Script((short)RESTAPI.LogOut, new Body());
+            Application.LoadLevel("Game");
+            EngineLoop.RunFrame();
             intro.Output.GetStringBuilder().Clear();
-            Config.instance.isTransform_Logout = true;
-            intro.Load();
+            InGameController.Inst.SendGenericCommand(new Body(), (ClientCommandName)RESTAPI.LogOut, true, false);
             Assert.True(intro.Shows("Lobby opened\n".Replace("\n", System.Environment.NewLine)));
+            Assert.Equal("Intro", Application.loadedLevelName);
             Assert.False(Config.instance.isTransform_Logout);
-            Assert.Contains("Logo closed", intro.Output.ToString());
+            foreach (string line in new[] { "Logo closed", "Agreement closed", "Loading closed" }) Assert.Contains(line, intro.Output.ToString());
 
             Config.instance.isTransform_CharacterSelect = true;
             intro.Load();
