@@ -133,14 +133,14 @@ public partial class GameUIController
     // nSlotNo 등록할 아이템 Inventory의 slotNo
     public void SendTradeRegisterInventory(Int32 nCount, Int32 nSlotNo)
     {
-        // The response only carries the trade slot number, so the source slot and its current
-        // count are kept here for ResponseTradeRegisterInventory. Find returns null for an unknown
-        // slot number, and reading Count then throws.
+        // The response only carries the trade slot number, so the source slot and the count
+        // offered are kept here for ResponseTradeRegisterInventory.
         m_nTmpSlotNo = nSlotNo;
-        m_nTmpCnt = Config.instance.SelectedPlayCharacter.InventoryList.Find(match => match.SlotNo == nSlotNo).Count;
+        m_nTmpCnt = nCount;
 
         var body = new TradeRegisterInventoryCommandBody();
         body.slotNo = nSlotNo;
+        body.count = nCount;
         this.SendGenericCommand(body, ClientCommandName.ADVENTURER_TRADE_REGISTER_INVENTORY, true, false);
     }
 
@@ -159,8 +159,8 @@ public partial class GameUIController
         }
         else if (oldSlot.SlotItemType == 2)
         {
-            // The stack is only reduced when it holds more than one and its count differs from the
-            // one stored at send time. Otherwise the whole slot is removed.
+            // The stack is only reduced when it holds more than one and a count other than the one
+            // offered. Otherwise the whole slot is removed.
             if (oldSlot.Count > 1 && Config.instance.SelectedPlayCharacter.InventoryList.Find(a => a.SlotNo == m_nTmpSlotNo).Count != m_nTmpCnt)
             {
                 Config.instance.SelectedPlayCharacter.InventoryList.Find(a => a.SlotNo == m_nTmpSlotNo).Count -= m_nTmpCnt;
@@ -173,8 +173,8 @@ public partial class GameUIController
             bDel = true;
         }
 
-        // The deal slot takes the count stored at send time, so a stack of 5 appears in the trade
-        // window as 5.
+        // The deal slot takes the count offered, so 2 of a stack of 5 appear in the trade window
+        // as 2.
         var dealSlot = new InventorySlot();
         dealSlot.SlotNo = response.tradeSlotNo;
         dealSlot.SlotItem = oldSlot.SlotItem;
@@ -188,9 +188,9 @@ public partial class GameUIController
 
         _view.UpdateTradeRegisterInventory(dealSlot, response.tradeSlotNo, bDel);
 
-        // List.Remove returns false when the slot is already gone, so this line only matters for
-        // slot types other than 1 and 2.
-        Config.instance.SelectedPlayCharacter.InventoryList.Remove(oldSlot);
+        // Types 1 and 2 are handled above, and a reduced stack stays; this line only matters for
+        // other slot types.
+        if (oldSlot.SlotItemType != 2) Config.instance.SelectedPlayCharacter.InventoryList.Remove(oldSlot);
     }
 
     // 거래(거래돈등록)
@@ -263,10 +263,12 @@ public partial class GameUIController
         for (var i = 0; i < m_DealSlot.Count; i++)
         {
             var pSlot = m_DealSlot[i];
-            // Each deal slot gets its original inventory slot number back before it is re-added. A
-            // trade slot missing from the map throws KeyNotFoundException.
+            // Each deal slot gets its original inventory slot number back before it is re-added, or
+            // joins the part of its stack that stayed there. A trade slot missing from the map
+            // throws KeyNotFoundException.
             pSlot.SlotNo = m_DealSlotNoDic[pSlot.SlotNo];
-            Config.instance.SelectedPlayCharacter.InventoryList.Add(pSlot);
+            var kept = Config.instance.SelectedPlayCharacter.InventoryList.Find(a => a.SlotNo == pSlot.SlotNo);
+            if (kept != null) kept.Count += pSlot.Count; else Config.instance.SelectedPlayCharacter.InventoryList.Add(pSlot);
         }
         // Clearing both collections keeps the list and the map in step for the next trade.
         m_DealSlot.Clear();
@@ -420,7 +422,8 @@ public partial class GameUIController
         {
             var pSlot = m_DealSlot[i];
             pSlot.SlotNo = m_DealSlotNoDic[pSlot.SlotNo];
-            Config.instance.SelectedPlayCharacter.InventoryList.Add(pSlot);
+            var kept = Config.instance.SelectedPlayCharacter.InventoryList.Find(a => a.SlotNo == pSlot.SlotNo);
+            if (kept != null) kept.Count += pSlot.Count; else Config.instance.SelectedPlayCharacter.InventoryList.Add(pSlot);
         }
         m_DealSlot.Clear();
         m_DealSlotNoDic.Clear();

@@ -170,10 +170,12 @@ public partial class GameUIController
 					Config.instance.SelectedPlayCharacter.InventoryList.Add(hslot);
 				}
 			} else if (changedSlots [i].inventoryItemType == 2) {
-				// The slot found here is overwritten on the next assignment and never removed. An
-				// existing slot with the same number therefore stays in the list next to the new
-				// one.
+				// An existing slot with the same number is replaced, as in the gear branch.
 				var hslot = Config.instance.SelectedPlayCharacter.InventoryList.Find(a=> a.SlotNo == changedSlots[i].slotNo);
+				if (hslot != null)
+				{
+					Config.instance.SelectedPlayCharacter.InventoryList.Remove (hslot);
+				}
 				
 				var hitem = new HeroItem();
 				hitem.ItemId = changedSlots[i].cm_itemId;

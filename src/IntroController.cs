@@ -594,6 +594,7 @@ public partial class IntroController : ViewController
         else
         {
             Util.LogError(command.Trace());
+            _view.ReTry("CreateGuestUserASCommand Error");
         }
     }
 

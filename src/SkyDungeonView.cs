@@ -32,9 +32,7 @@ public class SkyDungeonView : PartyDungeon
 
         _gameUI.OpenDungeonPanel(PlayerLocation.SkyDungeon);
         
-        // Start music is routed through the active in-game view rather than this view's own
-        // PlayStartBGM, and is skipped when no InGameController instance exists.
-        if (InGameController.Inst != null) ((InGame)InGameController.Inst.ControlledView).PlayStartBGM();
+        PlayStartBGM();
     }
 
 

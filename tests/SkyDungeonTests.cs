@@ -34,6 +34,18 @@ public class SkyDungeonTests
     }
 
     [Fact]
+    public void TheViewPlaysItsOwnMusicWithoutAnInGameController()
+    {
+        using (GameScene game = new GameScene())
+        {
+            new GameObject("SkyDungeonView").AddComponent<SkyDungeonView>();
+            InGameController.Inst = null;
+            EngineLoop.RunFrame();
+            Assert.Contains("[BGM] BGM_A_StoryDungeon", game.Output.ToString());
+        }
+    }
+
+    [Fact]
     public void TheBossAppearsTwoSecondsAfterTheStart()
     {
         using (GameScene game = EnterSkyDungeon())

@@ -24,8 +24,12 @@ public class TradeTests
             Assert.Equal(8, game.Sent<TradeBeginCommandBody>(ClientCommandName.ADVENTURER_TRADE_BEGIN).accountHeroId);
             game.Reply(ClientCommandName.ADVENTURER_TRADE_ACCEPT, null, () => game.UI.SendTradeAccept());
 
-            game.Reply(ClientCommandName.ADVENTURER_TRADE_REGISTER_INVENTORY, new TradeRegisterInventoryResponseBody { tradeSlotNo = 0 }, () => game.UI.SendTradeRegisterInventory(5, 2));
+            // Two of the five go first, so three stay in slot 2 until the rest follow.
+            game.Reply(ClientCommandName.ADVENTURER_TRADE_REGISTER_INVENTORY, new TradeRegisterInventoryResponseBody { tradeSlotNo = 0 }, () => game.UI.SendTradeRegisterInventory(2, 2));
+            Assert.Equal(2, game.Sent<TradeRegisterInventoryCommandBody>(ClientCommandName.ADVENTURER_TRADE_REGISTER_INVENTORY).count);
             game.Reply(ClientCommandName.ADVENTURER_TRADE_REGISTER_INVENTORY, new TradeRegisterInventoryResponseBody { tradeSlotNo = 1 }, () => game.UI.SendTradeRegisterInventory(1, 1));
+            Assert.Equal(3, Assert.Single(game.Player.InventoryList).Count);
+            game.Reply(ClientCommandName.ADVENTURER_TRADE_REGISTER_INVENTORY, new TradeRegisterInventoryResponseBody { tradeSlotNo = 2 }, () => game.UI.SendTradeRegisterInventory(3, 2));
             Assert.Empty(game.Player.InventoryList);
             game.Reply(ClientCommandName.ADVENTURER_TRADE_REGISTER_GOLD, null, () => game.UI.SendTradeRegisterGold(300));
             Assert.Equal(300, game.Sent<TradeRegisterGoldCommandBody>(ClientCommandName.ADVENTURER_TRADE_REGISTER_GOLD).gold);
@@ -38,11 +42,11 @@ public class TradeTests
             game.Reply(ClientCommandName.ADVENTURER_TRADE_CONFIRM, null, () => game.UI.SendTradeConfirm());
             game.Reply(ClientCommandName.ADVENTURER_TRADE_CONFIRM_CANCEL, null, () => game.UI.SendTradeConfirmCancel());
             game.Reply(ClientCommandName.ADVENTURER_TRADE_CANCEL, new TradeCancelResponseBody { gold = 1000 }, () => game.UI.SendTradeCancel());
-            Assert.Equal(5, game.Player.InventoryList.Find(a => a.SlotNo == 2).Count);
+            Assert.Equal(5, Assert.Single(game.Player.InventoryList, a => a.SlotNo == 2).Count);
             Assert.Equal(1000, game.Player.Gold);
 
             string output = game.Output.ToString();
-            foreach (string line in new[] { "Trade requested", "Trade accepted", "Trade slot 0 offers slot 0 (item 101 x5), stack taken", "Trade gold offered", "Trade item back in inventory slot 6", "Trade locked", "Trade confirmed", "Trade confirmation withdrawn", "Trade cancelled" })
+            foreach (string line in new[] { "Trade requested", "Trade accepted", "Trade slot 0 offers slot 0 (item 101 x2)", "Trade slot 2 offers slot 2 (item 101 x3)", "Trade gold offered", "Trade item back in inventory slot 6", "Trade locked", "Trade confirmed", "Trade confirmation withdrawn", "Trade cancelled" })
             {
                 Assert.Contains(line, output);
             }

@@ -55,6 +55,7 @@ namespace ClientCommon.CommandBody
     public class TradeRegisterInventoryCommandBody : Body
     {
         public int slotNo;
+        public int count;
     }
 
     public class TradeRegisterInventoryResponseBody : Body
