@@ -77,7 +77,7 @@ public class GameUI : MonoBehaviour
     public void UpdateMoneyBuffUse() { Show("Money buff used"); }
 
     public void UpdateDailyQuest() { Show("Daily quest updated"); }
-    public void UpdateSupressionQuest() { Show("Suppression quest updated"); }
+    public void UpdateSuppressionQuest() { Show("Suppression quest updated"); }
     public void UpdateDailyQuestRoundStarGradeUpgrade() { Show("Daily quest round star grade raised"); }
     public void UpdateDailyQuestRoundComplete() { Show("Daily quest round complete"); }
     public void UpdateDailyQuestRoundPayComplete() { Show("Daily quest round completed with diamonds"); }

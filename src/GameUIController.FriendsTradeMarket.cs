@@ -13,11 +13,11 @@ public partial class GameUIController
     // 친구목록 다시받기 응답처리
     public void ResponseFriendAdd(FriendAddResponseBody friendAddResponseBody)
     {
-        var a = new Friend[friendAddResponseBody.friends.Length];
-        for (var i = 0; i < a.Length; i++)
-        { a[i] = new Friend(friendAddResponseBody.friends[i]); }
+        var friends = new Friend[friendAddResponseBody.friends.Length];
+        for (var i = 0; i < friends.Length; i++)
+        { friends[i] = new Friend(friendAddResponseBody.friends[i]); }
 
-        _view.UpdateFriendAdd(a);
+        _view.UpdateFriendAdd(friends);
     }
 
     // 최근 캐릭터 친구목록 추가
@@ -32,11 +32,11 @@ public partial class GameUIController
     // 최근 캐릭터 친구목록 추가 응답
     public void ResponseFriendAddRecommend(FriendAddRecommendResponseBody friendAddRecommendResponseBody)
     {
-        var a = new Friend[friendAddRecommendResponseBody.addedFriends.Length];
-        for (var i = 0; i < a.Length; i++)
-        { a[i] = new Friend(friendAddRecommendResponseBody.addedFriends[i]); }
+        var friends = new Friend[friendAddRecommendResponseBody.addedFriends.Length];
+        for (var i = 0; i < friends.Length; i++)
+        { friends[i] = new Friend(friendAddRecommendResponseBody.addedFriends[i]); }
 
-        _view.UpdateFriendAddRecommend(a);
+        _view.UpdateFriendAddRecommend(friends);
     }
 
     // 친구목록 이름으로 추가
@@ -51,11 +51,11 @@ public partial class GameUIController
     // 친구목록 이름으로 추가 응답
     public void ResponseFriendAddToName(FriendAddToNameResponseBody friendAddToNameResponseBody)
     {
-        var a = new Friend[friendAddToNameResponseBody.friends.Length];
-        for (var i = 0; i < a.Length; i++)
-        { a[i] = new Friend(friendAddToNameResponseBody.friends[i]); }
+        var friends = new Friend[friendAddToNameResponseBody.friends.Length];
+        for (var i = 0; i < friends.Length; i++)
+        { friends[i] = new Friend(friendAddToNameResponseBody.friends[i]); }
 
-        _view.UpdateFriendAddToName(a);
+        _view.UpdateFriendAddToName(friends);
     }
 
     // 친구삭제
@@ -70,11 +70,11 @@ public partial class GameUIController
     // 친구삭제 응답
     public void ResponseFriendDelete(FriendDeleteResponseBody friendDeleteResponseBody)
     {
-        var a = new Friend[friendDeleteResponseBody.friends.Length];
-        for (var i = 0; i < a.Length; i++)
-        { a[i] = new Friend(friendDeleteResponseBody.friends[i]); }
+        var friends = new Friend[friendDeleteResponseBody.friends.Length];
+        for (var i = 0; i < friends.Length; i++)
+        { friends[i] = new Friend(friendDeleteResponseBody.friends[i]); }
 
-        _view.UpdateFriendDelete(a);
+        _view.UpdateFriendDelete(friends);
     }
     #endregion // Friends
 
@@ -499,8 +499,8 @@ public partial class GameUIController
 
                         // This runs for every type 2 slot, new or existing, and adds it to the
                         // use-popup list when its item type needs one.
-                        var right = pSlot.SlotItem as HeroItem;
-                        if (IsItemUsePopup(right.Item.ItemType))
+                        var slotItem = pSlot.SlotItem as HeroItem;
+                        if (IsItemUsePopup(slotItem.Item.ItemType))
                             MarbleInventorySlotList.Add(pSlot);
                     }
                 }
@@ -530,7 +530,7 @@ public partial class GameUIController
         _view.OpenDailyActiveResPopup(pDailyActiveEntry);
         _view.NoticeActiveReward();
     }
-    #endregion TRadeEvent
+    #endregion TradeEvent
 
     #region VIP
     // 2014.10.13 VIP 레벨 보상받기
@@ -597,13 +597,13 @@ public partial class GameUIController
             var heroPet = response.changedPetInventorySlots[i];
             // The reply's pet fields are copied into a HeroPet owned by the selected character's
             // account. The pet id goes in as a string.
-            var pItem = new PetInventorySlot(response.changedPetInventorySlots[i].inventorySlotNo,
+            var petSlot = new PetInventorySlot(response.changedPetInventorySlots[i].inventorySlotNo,
                 new HeroPet(Config.instance.SelectedPlayCharacter.CharacterAccountId
                 , heroPet.accountHeroPetId.ToString(), heroPet.petId, heroPet.level, heroPet.owned, heroPet.optDodge, heroPet.optDamageReflection,
                 heroPet.optHPAmp, heroPet.optHpPerHit, heroPet.optAddDamage, heroPet.optDamageReduction, heroPet.optMaxHP, heroPet.optAccuracy,
                 heroPet.optPhysicalOffenseAmp, heroPet.optMagicalOffenseAmp, heroPet.optPhysicalDefenseAmp, heroPet.optMagicalDefenseAmp));
             // Pets are appended without removing an existing entry that has the same slot number.
-            Config.instance.SelectedPlayCharacter.PetInventorySlotList.Add(pItem);
+            Config.instance.SelectedPlayCharacter.PetInventorySlotList.Add(petSlot);
         }
 
         _view.UpdateAcquireVipLevelReward();
@@ -628,7 +628,7 @@ public partial class GameUIController
         body.nRowsPerPage = nRowsPerPage;
         body.nSearchGrade = nSearchGrade;
         body.sSearch = sSearchWord;
-        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_MARKET_PRODUCT_S_EARCH, true, false);
+        this.SendGenericCommand(body, ClientCommandName.ADVENTURER_MARKET_PRODUCT_SEARCH, true, false);
     }
 
     // 상점(input 상품 리스트 검색하기) 응답

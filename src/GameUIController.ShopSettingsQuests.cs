@@ -517,7 +517,7 @@ public partial class GameUIController
 
 	#endregion
 
-	#region DialyContent 
+	#region DailyContent 
 	/// <summary>
 	/// Resets daily state only when the calendar day in Date differs from dateTime. On the same day
 	/// only the view refresh runs.
@@ -595,7 +595,7 @@ public partial class GameUIController
 		
 		// These refreshes run even when the date did not change.
 		_view.UpdateDailyQuest();
-		_view.UpdateSupressionQuest();		
+		_view.UpdateSuppressionQuest();		
 	}
 
 	public void SendEnterTown()
@@ -668,13 +668,13 @@ public partial class GameUIController
 			PDInventorySlot slot 	= response.changedInventorySlots[i];
 			int count 				= 0;
 
-			var hitem = Config.instance.SelectedPlayCharacter.InventoryList.Find(a=> a.SlotNo == slot.slotNo);
-			if (hitem != null)
+			var hslot = Config.instance.SelectedPlayCharacter.InventoryList.Find(a=> a.SlotNo == slot.slotNo);
+			if (hslot != null)
 			{
 				// The toast shows the gain. For example, a slot going from 3 to 5 shows 2. A slot
 				// that was not in the list shows its full count.
-				count += slot.cm_count - hitem.Count;
-				hitem.Count = slot.cm_count;
+				count += slot.cm_count - hslot.Count;
+				hslot.Count = slot.cm_count;
 			}
 			else
 			{
@@ -738,11 +738,11 @@ public partial class GameUIController
 			PDInventorySlot slot 	= response.changedInventorySlots[i];
 			int count 				= 0;
 			
-			var hitem = Config.instance.SelectedPlayCharacter.InventoryList.Find(a=>a.SlotNo == slot.slotNo);
-			if (hitem != null)
+			var hslot = Config.instance.SelectedPlayCharacter.InventoryList.Find(a=>a.SlotNo == slot.slotNo);
+			if (hslot != null)
 			{
-				count += slot.cm_count - hitem.Count;
-				hitem.Count = slot.cm_count;
+				count += slot.cm_count - hslot.Count;
+				hslot.Count = slot.cm_count;
 			}
 			else
 			{
@@ -797,11 +797,11 @@ public partial class GameUIController
 			PDInventorySlot slot = response.changedInventorySlots[i];
 			int count 				= 0;
 			
-			var hitem = Config.instance.SelectedPlayCharacter.InventoryList.Find(a=>a.SlotNo == slot.slotNo);
-			if (hitem != null)
+			var hslot = Config.instance.SelectedPlayCharacter.InventoryList.Find(a=>a.SlotNo == slot.slotNo);
+			if (hslot != null)
 			{
-				count += slot.cm_count - hitem.Count;
-				hitem.Count = slot.cm_count;
+				count += slot.cm_count - hslot.Count;
+				hslot.Count = slot.cm_count;
 			}
 			else
 			{
@@ -843,7 +843,7 @@ public partial class GameUIController
 		suppressionQuestRoundCompleteCommandBody.roundNo = Config.instance.SelectedPlayCharacter.SuppressionQuest.CurrentRound.No;
 		
 		SendGenericCommand(suppressionQuestRoundCompleteCommandBody, 
-		                   ClientCommon.ClientCommandName.ADVENTURER_SUPPRESION_QUEST_ROUND_COMPLETE);
+		                   ClientCommon.ClientCommandName.ADVENTURER_SUPPRESSION_QUEST_ROUND_COMPLETE);
 	}
 
 	
@@ -866,13 +866,13 @@ public partial class GameUIController
 		
 		// The reward is derived from the change in diamonds, and must be computed before OwnDia is
 		// overwritten. For example, 120 before and 150 after shows 30.
-		int m_count = response.ownDia - Config.instance.SelectedPlayCharacter.OwnDia;
+		int count = response.ownDia - Config.instance.SelectedPlayCharacter.OwnDia;
 		
 		Config.instance.SelectedPlayCharacter.OwnDia = response.ownDia;
 		
 		_view.UpdateSuppressionQuestRoundComplete();
 		
-		_view.DisplayToastMessage(string.Format(Config.instance.Dic["A08_TXT_033"], Config.instance.Dic["A11_TXT_018"], m_count), 0, ToastPosition.Center);
+		_view.DisplayToastMessage(string.Format(Config.instance.Dic["A08_TXT_033"], Config.instance.Dic["A11_TXT_018"], count), 0, ToastPosition.Center);
 	}
 	#endregion
 

@@ -157,7 +157,7 @@ public partial class GameUIController
         controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_VIP_LEVEL_REWARD_ACQUIRE, new AcquireVipLevelRewardHandler(this));
 
         //거래소
-        controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_MARKET_PRODUCT_S_EARCH, new SearchMarketProductsHandler(this));
+        controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_MARKET_PRODUCT_SEARCH, new SearchMarketProductsHandler(this));
         controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_MARKET_PRODUCT_REGISTER, new AddMarketProductHandler(this));
         controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_MARKET_GEAR_PRODUCT_DETAIL, new GearDetailMarketProductHandler(this));
         controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_MARKET_PET_PRODUCT_DETAIL, new PetDetailMarketProductHandler(this));
@@ -180,7 +180,7 @@ public partial class GameUIController
         controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_DAILY_QUEST_ROUND_START_GRADE_UPGRADE, new DailyQuestRoundStarGradeUpgradeHandler(this));
         controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_DAILY_QUEST_ROUND_COMPLETE, new DailyQuestRoundCompleteHandler(this));
         controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_DAILY_QUEST_ROUND_PAY_COMPLETE, new DailyQuestRoundPayCompleteHandler(this));
-        controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_SUPPRESION_QUEST_ROUND_COMPLETE, new SuppressionQuestRoundCompleteHandler(this));
+        controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_SUPPRESSION_QUEST_ROUND_COMPLETE, new SuppressionQuestRoundCompleteHandler(this));
         
         //업적
         controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_ACHIEVE_RANKING_BATTLE_POWER_RANKINGS, new BattlePowerRankingsHandler(this));
@@ -207,7 +207,7 @@ public partial class GameUIController
         controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_EXP_TICKET_USE, new UseExpTicketHandler(this));
         controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_OWN_DIA_POCKET_USE, new UseOwnDiaPocketHandler(this));
         controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_GEAR_IDENTIFICATION, new IdentifyGearHandler(this));
-        controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_ELIXIR_USE, new UseElixrHandler(this));
+        controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_ELIXIR_USE, new UseElixirHandler(this));
         
         //파티
         controller.AddOperationHandler((short)ClientCommandName.ADVENTURER_PARTY_CREATE, new PartyCreateHandler(this));                     //파티 생성   

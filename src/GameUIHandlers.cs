@@ -401,7 +401,7 @@ public class UseMagicPowderBundleHandler : OperationHandler<GameUIController, Bo
 public class UseExpTicketHandler : OperationHandler<GameUIController, Body> { public UseExpTicketHandler(GameUIController controller) : base(controller) { } }
 public class UseOwnDiaPocketHandler : OperationHandler<GameUIController, Body> { public UseOwnDiaPocketHandler(GameUIController controller) : base(controller) { } }
 public class IdentifyGearHandler : OperationHandler<GameUIController, Body> { public IdentifyGearHandler(GameUIController controller) : base(controller) { } }
-public class UseElixrHandler : OperationHandler<GameUIController, Body> { public UseElixrHandler(GameUIController controller) : base(controller) { } }
+public class UseElixirHandler : OperationHandler<GameUIController, Body> { public UseElixirHandler(GameUIController controller) : base(controller) { } }
 public class PartyCreateHandler : OperationHandler<GameUIController, Body> { public PartyCreateHandler(GameUIController controller) : base(controller) { } }
 public class PartyExitHandler : OperationHandler<GameUIController, Body> { public PartyExitHandler(GameUIController controller) : base(controller) { } }
 public class PartyApplyHandler : OperationHandler<GameUIController, Body> { public PartyApplyHandler(GameUIController controller) : base(controller) { } }

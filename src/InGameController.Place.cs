@@ -11,11 +11,11 @@ public partial class InGameController
     {
         Continent continent = Config.instance.ContinentList.Find(a => a.ContinentId == Config.instance.SelectedPlayCharacter.ContinentId);
         _heightInfo = continent.Heights;
-        m_fHeightMapWidth = continent.HeightMapWidth;
-        m_fHeightMapHeight = continent.HeightMapHeight;
-        m_fHeightMapZeroX = continent.HeightMapZeroX;
-        m_fHeightMapZeroY = continent.HeightMapZeroY;
-        m_fHeightMapZeroZ = continent.HeightMapZeroZ;
+        m_nHeightMapWidth = continent.HeightMapWidth;
+        m_nHeightMapHeight = continent.HeightMapHeight;
+        m_nHeightMapZeroX = continent.HeightMapZeroX;
+        m_nHeightMapZeroY = continent.HeightMapZeroY;
+        m_nHeightMapZeroZ = continent.HeightMapZeroZ;
         MaxHeight = _heightInfo.Max();
     }
 

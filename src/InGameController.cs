@@ -13,22 +13,22 @@ public partial class InGameController : ViewController
 	public float MaxHeight { get; private set; }
 	private int[] _heightInfo;
 
-	private int m_fHeightMapWidth;
-	private int m_fHeightMapHeight;
-	private int m_fHeightMapZeroX;
-	private int m_fHeightMapZeroY;
-	private int m_fHeightMapZeroZ;
+	private int m_nHeightMapWidth;
+	private int m_nHeightMapHeight;
+	private int m_nHeightMapZeroX;
+	private int m_nHeightMapZeroY;
+	private int m_nHeightMapZeroZ;
 
 	public Vector3 FlightAreaCenter
 	{
 		get
 		{
 			// The centre is the midpoint of the height map at MaxHeight. For example, ZeroX 100
-			// and width 200 give x = 200. The z midpoint is built from m_fHeightMapZeroZ, not
-			// m_fHeightMapZeroY.
-			return new Vector3(m_fHeightMapZeroX + m_fHeightMapWidth * 0.5f, 
+			// and width 200 give x = 200. The z midpoint is built from m_nHeightMapZeroZ, not
+			// m_nHeightMapZeroY.
+			return new Vector3(m_nHeightMapZeroX + m_nHeightMapWidth * 0.5f, 
 			                   MaxHeight,
-			                   m_fHeightMapZeroZ + m_fHeightMapHeight * 0.5f);
+			                   m_nHeightMapZeroZ + m_nHeightMapHeight * 0.5f);
 		}
 	}
 
@@ -184,7 +184,7 @@ public partial class InGameController : ViewController
 		EventSubCodeHandlers.Add( (short)EventSubCode.MS_MONSTER_ABNORMAL_HIT, 
 		                         new MonsterAbnormalStateHitEventHandler( this ));
 		EventSubCodeHandlers.Add( (short)EventSubCode.CR_HERO_RESURRECTION_INSTANT, 
-		                         new InstanteRevivalEventHandler( this ));
+		                         new InstantRevivalEventHandler( this ));
 		EventSubCodeHandlers.Add( (short)EventSubCode.NP_TELEPORT_SAME, 
 		                         new TeleportSameEventHandler( this ));
 		EventSubCodeHandlers.Add( (short)EventSubCode.CR_HERO_INTEREST_AREA_IN, 

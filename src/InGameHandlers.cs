@@ -108,7 +108,7 @@ public class MonsterAbnormalFinishEventHandler : EventSubCodeHandler<InGameContr
 public class TraditionAcquisitionEventHandler : EventSubCodeHandler<InGameController, Body> { public TraditionAcquisitionEventHandler(InGameController controller) : base(controller) { } }
 public class HeroAbnormalStateHitEventHandler : EventSubCodeHandler<InGameController, Body> { public HeroAbnormalStateHitEventHandler(InGameController controller) : base(controller) { } }
 public class MonsterAbnormalStateHitEventHandler : EventSubCodeHandler<InGameController, Body> { public MonsterAbnormalStateHitEventHandler(InGameController controller) : base(controller) { } }
-public class InstanteRevivalEventHandler : EventSubCodeHandler<InGameController, Body> { public InstanteRevivalEventHandler(InGameController controller) : base(controller) { } }
+public class InstantRevivalEventHandler : EventSubCodeHandler<InGameController, Body> { public InstantRevivalEventHandler(InGameController controller) : base(controller) { } }
 public class HeroInterestAreaEnterEventHandler : EventSubCodeHandler<InGameController, Body> { public HeroInterestAreaEnterEventHandler(InGameController controller) : base(controller) { } }
 public class HeroInterestAreaExitEventHandler : EventSubCodeHandler<InGameController, Body> { public HeroInterestAreaExitEventHandler(InGameController controller) : base(controller) { } }
 public class InterestTargetChangeEventHandler : EventSubCodeHandler<InGameController, Body> { public InterestTargetChangeEventHandler(InGameController controller) : base(controller) { } }

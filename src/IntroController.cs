@@ -24,7 +24,7 @@ public partial class IntroController : ViewController
     public CsHttpDownload m_csHttpDownload;
 
     private int m_nLastAccountId;
-    private LitJson.JsonData m_jLoingData;
+    private LitJson.JsonData m_jLoginData;
     public bool IsNoSelectServer = false;
     public bool m_bCharacterSelect = false;
     private string m_sDownLoadUrl;

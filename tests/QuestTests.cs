@@ -96,12 +96,12 @@ public class QuestTests
         {
             NewDay(game, game.Player.Date.AddDays(1));
             game.Player.OwnDia = 120;
-            game.Reply(ClientCommandName.ADVENTURER_SUPPRESION_QUEST_ROUND_COMPLETE, new SuppressionQuestRoundCompleteResponseBody { ownDia = 150, nextRound = new PDSuppressionQuestRound { no = 2 } }, () => game.UI.SendSuppressionQuestRoundComplete());
+            game.Reply(ClientCommandName.ADVENTURER_SUPPRESSION_QUEST_ROUND_COMPLETE, new SuppressionQuestRoundCompleteResponseBody { ownDia = 150, nextRound = new PDSuppressionQuestRound { no = 2 } }, () => game.UI.SendSuppressionQuestRoundComplete());
             Assert.Equal(2, game.Player.SuppressionQuest.CurrentRound.No);
             Assert.Equal(150, game.Player.OwnDia);
             Assert.Contains("Toast: Diamonds +30", game.Output.ToString());
 
-            game.Reply(ClientCommandName.ADVENTURER_SUPPRESION_QUEST_ROUND_COMPLETE, new SuppressionQuestRoundCompleteResponseBody { ownDia = 150 }, () => game.UI.SendSuppressionQuestRoundComplete());
+            game.Reply(ClientCommandName.ADVENTURER_SUPPRESSION_QUEST_ROUND_COMPLETE, new SuppressionQuestRoundCompleteResponseBody { ownDia = 150 }, () => game.UI.SendSuppressionQuestRoundComplete());
             Assert.True(game.Player.SuppressionQuest.Completed);
             Assert.Null(game.Player.SuppressionQuest.CurrentRound);
         }
