@@ -1,4 +1,3 @@
-using System.Collections.Generic;
 using UnityEngine;
 
 /// <summary>The sub-operation codes of the intro's requests.</summary>

@@ -369,8 +369,7 @@ public partial class GameUIController
         if (eventBody.type == 1)
         {
             // 거래 장비
-            var gear = eventBody.accountHeroGear;
-            var heroGear = MakeHeroGear(gear);
+            var heroGear = MakeHeroGear(eventBody.accountHeroGear);
 
             dealSlot = new InventorySlot();
             dealSlot.SlotNo = eventBody.tradeSlotNo;
@@ -448,9 +447,7 @@ public partial class GameUIController
             var heroGearList = new List<HeroGear>();
             for (var i = 0; i < eventBody.gears.Length; i++)
             {
-                var tmpGear = eventBody.gears[i];
-                var heroGear = this.MakeHeroGear(tmpGear);
-                heroGearList.Add(heroGear);
+                heroGearList.Add(this.MakeHeroGear(eventBody.gears[i]));
             }
 
             if (eventBody.changeInventorySlots.Length > 0)
@@ -650,9 +647,7 @@ public partial class GameUIController
     // 장비상품 상세 응답
     public void ResponseGearDetailMarketProduct(GearDetailMarketProductResponseBody gearDetailMarketProductResponseBody)
     {
-        var gear = gearDetailMarketProductResponseBody.accountHeroGearEx;
-        var heroGear = this.MakeHeroGear(gear);
-        _view.UpdateGearDetailMarketProduct(heroGear);
+        _view.UpdateGearDetailMarketProduct(this.MakeHeroGear(gearDetailMarketProductResponseBody.accountHeroGearEx));
     }
 
     // 펫 상세
@@ -701,8 +696,7 @@ public partial class GameUIController
                 // Gear slots are only rebuilt when the reply carries the gear itself.
                 if (null != buyMarketProductResponseBody.accountHeroGear)
                 {
-                    var gear = buyMarketProductResponseBody.accountHeroGear;
-                    var heroGear = MakeHeroGear(gear);
+                    var heroGear = MakeHeroGear(buyMarketProductResponseBody.accountHeroGear);
 
                     var tmpSlot = new InventorySlot
                     {

@@ -41,9 +41,6 @@ public partial class GameUIController
 			else if (slot.inventoryItemType == 2) 
 			{
 				var hslot = Config.instance.SelectedPlayCharacter.InventoryList.Find(a => a.SlotNo == slot.slotNo);
-				// The second lookup repeats the first with the same predicate, so hslot holds the
-				// same slot either way.
-				hslot = Config.instance.SelectedPlayCharacter.InventoryList.Find(a=> a.SlotNo == slot.slotNo);
 				if (hslot != null)
 				{
 					Config.instance.SelectedPlayCharacter.InventoryList.Remove (hslot);
@@ -152,14 +149,13 @@ public partial class GameUIController
 				if (cancelMarketProductResponseBody.accountHeroGear != null)
 				{
 					var hslot = Config.instance.SelectedPlayCharacter.InventoryList.Find(a => a.SlotNo == changedSlots[i].slotNo);
-					var newGear = cancelMarketProductResponseBody.accountHeroGear;
 					
 					if (hslot != null)
 					{
 						Config.instance.SelectedPlayCharacter.InventoryList.Remove (hslot);
 					}
 					
-					var hgear = MakeHeroGear (newGear);
+					var hgear = MakeHeroGear (cancelMarketProductResponseBody.accountHeroGear);
 
 					hslot = new InventorySlot();
 					hslot.Count = changedSlots[i].cm_count;

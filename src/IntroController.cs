@@ -38,7 +38,7 @@ public partial class IntroController : ViewController
         OperationHandlers.Add((short)ClientCommandName.LOGIN, new LoginHandler(this));
         OperationHandlers.Add((short)ClientCommandName.CHANGE_HERO, new ChangeHeroHandler(this));
         OperationHandlers.Add((short)ClientCommandName.MY_ACCOUNT_HERO_INFO, new MyAccountHeroInfoHandler(this));
-        AddEventSubCodeHandler((byte)EventSubCode.ADVENTURER_EVENT_USER_LOGIN_DUPLICATED, new LoginDuplicatedEventHandler(this));
+        AddEventSubCodeHandler((short)EventSubCode.ADVENTURER_EVENT_USER_LOGIN_DUPLICATED, new LoginDuplicatedEventHandler(this));
 
         _view = (Intro)controlledView;
         NoticeList = new List<string>();

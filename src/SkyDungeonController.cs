@@ -4,8 +4,8 @@ using ClientCommon.PacketData;
 /// <summary>The in-game controller of a sky dungeon, whose boss appears after the dungeon starts.</summary>
 public class SkyDungeonController : InGameController
 {
-    public SkyDungeonController(View controlledView, int subOperationCode)
-        : base(controlledView, (byte)subOperationCode)
+    public SkyDungeonController(View controlledView, byte subOperationCode)
+        : base(controlledView, subOperationCode)
     {
     }
 

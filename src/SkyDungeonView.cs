@@ -15,7 +15,7 @@ public class SkyDungeonView : PartyDungeon
 
     public override void Awake()
     {
-        Controller = new SkyDungeonController(this,1);
+        Controller = new SkyDungeonController(this,Configure.REQUEST);
     }
 
     protected override void Start()

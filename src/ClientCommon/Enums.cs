@@ -336,14 +336,14 @@ namespace ClientCommon
     public enum RESTAPI : short
     {
         ExecCounterAttackTraceTargetSetting = 1000,
-        CityEnter = (short)ClientCommandName.HeroLogin,
+        CityEnter = ClientCommandName.HeroLogin,
         InstantRevivalByHero = 1002,
         InstantRevivalByDia = 1003,
         InstantRevivalByRevivalStone = 1004,
         LogOut = 1005,
         PlaceLeave = 1006,
         TeleportOtherContinent = 1007,
-        TeleportSameContinent = (short)ClientCommandName.TeleportSame,
+        TeleportSameContinent = ClientCommandName.TeleportSame,
         RidePet = 1009,
         UnRidePet = 1010,
         StartTakeOffMotion = 1011,
